@@ -1,0 +1,54 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class GameMenu : MonoBehaviour {
+	private GameObject gm;
+	private GameObject Close;
+
+	void Start() {
+		Close = GameObject.Find ("CloseButton");
+		Close.SetActive (false);
+		gm = GameObject.Find ("PanelCarCrashed");
+		gm.SetActive (false);
+	}
+
+	public void ExitTheMenu() {
+		gm.SetActive (false);
+	}
+
+	public void Pause() {
+		// Toggles: the same call opens the pause panel or closes it.
+		if(!gm.activeSelf) {
+			Close.SetActive (true);
+			gm.SetActive (true);
+			GameObject.Find ("TextMenu").GetComponent<Text>().text = "PAUSE";
+		}
+		else {
+			Close.SetActive (false);
+			gm.SetActive (false);
+		}
+	}
+	
+	/// <summary>
+	/// Hides the close button so a crash can only be left by retry or return.
+	/// </summary>
+	public void Show() {
+		Close.SetActive (false);
+		gm.SetActive (true);
+		GameObject.Find ("TextMenu").GetComponent<Text>().text = "CAR CRASHED";
+		// Turns the car off so it cannot drive behind the crash panel.
+		GameObject.FindWithTag("Player").GetComponent<CarControllerV2>().enabled = false;
+	}
+
+	public void ReturnTheMenu() {
+		Application.LoadLevel ("Menu");
+	}
+	
+	public void Retry() {
+		Application.LoadLevel (Application.loadedLevelName);
+	}
+
+	
+
+	
+}

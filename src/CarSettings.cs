@@ -59,20 +59,19 @@ public class CarSettings : MonoBehaviour {
 		}
 
 		if (c.gameObject.tag == "Finish") {
-			if (UserInterface.Level < 11) {
-				string f = Application.loadedLevelName;
-				// Scene names are split at 'm', so "Bolum3" gives 3; a name without 'm' throws.
-				int i = int.Parse(f.Split("m"[0])[1]);
-				// Progress only advances when finishing the furthest unlocked level, so replays
-				// don't skip ahead.
-				if (i >= UserInterface.Level) {
-					UserInterface.Level ++;
-				}
+			string f = Application.loadedLevelName;
+			// Scene names are split at 'm', so "Bolum3" gives 3; a name without 'm' throws.
+			int i = int.Parse(f.Split("m"[0])[1]);
+			// Progress only advances when finishing the furthest unlocked level, so replays
+			// don't skip ahead.
+			if (i >= UserInterface.Level) {
+				UserInterface.Level ++;
+			}
+			if (i < 11) {
 				i ++;
 				Application.LoadLevel("Bolum" + i);
 			}
 			else {
-				UserInterface.Level ++;
 				Application.LoadLevel("Menu");
 			}
 

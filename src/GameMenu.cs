@@ -14,6 +14,7 @@ public class GameMenu : MonoBehaviour {
 
 	public void ExitTheMenu() {
 		gm.SetActive (false);
+		GameObject.FindWithTag("Player").GetComponent<CarSettings>().enabled = true;
 	}
 
 	public void Pause() {
@@ -22,11 +23,13 @@ public class GameMenu : MonoBehaviour {
 			Close.SetActive (true);
 			gm.SetActive (true);
 			GameObject.Find ("TextMenu").GetComponent<Text>().text = "PAUSE";
+			GameObject.FindWithTag("Player").GetComponent<CarControllerV2>().enabled = false;
 		}
 		else {
 			Close.SetActive (false);
 			gm.SetActive (false);
 		}
+		GameObject.FindWithTag("Player").GetComponent<CarSettings>().enabled = !gm.activeSelf;
 	}
 	
 	/// <summary>

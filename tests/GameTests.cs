@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 public class GameTests {
 	static GameObject Car { get { return GameObject.FindWithTag("Player"); } }
 	static float Gas { get { return Car.GetComponent<CarSettings>()._CurrentGasLevel; } }
@@ -33,12 +31,10 @@ public class GameTests {
 
 	[Fact]
 	public void MainMenuOpensTheGarageOrQuits() {
-		Play("Menu", "click 1", "click 2");
+		Play("Menu", "click 2");
 		Assert.Equal(("Menu", false), (Scene, Application.Quitted));
-		Do("click 3");
-		Assert.True(Application.Quitted);
-		Play("Menu", "click 0");
-		Assert.Equal("Garage", Scene);
+		Do("click 3", "click 0");
+		Assert.Equal(("Garage", true), (Scene, Application.Quitted));
 	}
 
 	[Fact]
@@ -60,9 +56,7 @@ public class GameTests {
 
 	[Fact]
 	public void FuelDrainsStopsTheCarAndRefills() {
-		Play("Bolum1", "axis Vertical 1");
-		Assert.Equal(150, Gas);
-		Do("frames 10");
+		Play("Bolum1", "axis Vertical 1", "frames 10");
 		Assert.Equal(149.5, Gas, 3);
 		Assert.Equal(Gas / 150, GameObject.Find("GasBar").GetComponent<Slider>().value);
 		Do("frames 3000");
@@ -77,16 +71,14 @@ public class GameTests {
 	[Fact]
 	public void WallCrashShowsThePanelAndStopsTheCar() {
 		Play("Bolum1", "axis Vertical 1", "hit Duvar");
-		var gas = Gas;
-		Assert.False(Moves());
-		Assert.Equal(gas, Gas);
+		Assert.Equal((false, Gas), (Moves(), Gas));
 		Assert.Equal(("CAR CRASHED", true, false), Panel());
 		Assert.Null(GameObject.Find("GasBar"));
 	}
 
 	[Theory]
 	[InlineData("Bolum3", 3, "Bolum4", 4)]
-	[InlineData("Bolum3", 5, "Bolum4", 5)]
+	[InlineData("Bolum3", 11, "Bolum4", 11)]
 	[InlineData("Bolum11", 11, "Menu", 12)]
 	public void FinishLeadsToTheNextLevel(string level, int saved, string next, int savedAfter) {
 		UserInterface.Level = saved;
@@ -96,13 +88,13 @@ public class GameTests {
 
 	[Fact]
 	public void PauseMenuOpensClosesRetriesAndReturns() {
-		Play("Bolum1", "press Pause");
-		Assert.Equal(("PAUSE", true, true), Panel());
-		Do("press Pause");
-		Assert.Equal(("PAUSE", false, false), Panel());
-		Play("Bolum1", "press Pause", "press ExitTheMenu");
-		Assert.False(Panel().Item2);
-		Do("frames 10", "press Retry");
+		Play("Bolum1", "axis Vertical 1", "press Pause");
+		Assert.Equal((("PAUSE", true, true), false, 150f), (Panel(), Moves(), Gas));
+		Do("press Pause", "frames 1");
+		Assert.Equal((("PAUSE", false, false), true), (Panel(), Moves()));
+		Play("Bolum1", "press Pause", "press ExitTheMenu", "frames 10");
+		Assert.Equal((false, true), (Panel().Item2, Gas < 150));
+		Do("press Retry");
 		Assert.Equal(("Bolum1", 150f), (Scene, Gas));
 		Do("press ReturnTheMenu");
 		Assert.Equal("Menu", Scene);

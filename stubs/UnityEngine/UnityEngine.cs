@@ -1,4 +1,4 @@
-// Plain stand-in for the Unity engine: the members the game and its host call.
+// Plain stand-in for the Unity engine.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -11,7 +11,6 @@ namespace UnityEngine {
 		public override string ToString() { return $"({x}, {y}, {z})"; }
 	}
 
-	// Kept as Euler angles: with no parents, rotation and localEulerAngles are one.
 	public struct Quaternion { public Vector3 eulerAngles; }
 
 	public class Object {

@@ -9,7 +9,7 @@ public class UISet : MonoBehaviour {
 
 	void Start () 
 	{
-		Player = GameObject.FindWithTag ("Player") ?? Player;
+		Player = GameObject.FindWithTag ("Player");
 	}
 	
 

@@ -59,9 +59,8 @@ public class CarSettings : MonoBehaviour {
 		}
 
 		if (c.gameObject.tag == "Finish") {
-			string f = Application.loadedLevelName;
 			// Scene names are split at 'm', so "Bolum3" gives 3; a name without 'm' throws.
-			int i = int.Parse(f.Split("m"[0])[1]);
+			int i = int.Parse(Application.loadedLevelName.Split('m')[1]);
 			// Progress only advances when finishing the furthest unlocked level, so replays
 			// don't skip ahead.
 			if (i >= UserInterface.Level) {

@@ -2,34 +2,34 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class GameMenu : MonoBehaviour {
-	private GameObject gm;
+	private GameObject Panel;
 	private GameObject Close;
 
 	void Start() {
 		Close = GameObject.Find ("CloseButton");
 		Close.SetActive (false);
-		gm = GameObject.Find ("PanelCarCrashed");
-		gm.SetActive (false);
+		Panel = GameObject.Find ("PanelCarCrashed");
+		Panel.SetActive (false);
 	}
 
 	public void ExitTheMenu() {
-		gm.SetActive (false);
+		Panel.SetActive (false);
 		GameObject.FindWithTag("Player").GetComponent<CarSettings>().enabled = true;
 	}
 
 	public void Pause() {
 		// Toggles: the same call opens the pause panel or closes it.
-		if(!gm.activeSelf) {
+		if(!Panel.activeSelf) {
 			Close.SetActive (true);
-			gm.SetActive (true);
+			Panel.SetActive (true);
 			GameObject.Find ("TextMenu").GetComponent<Text>().text = "PAUSE";
 			GameObject.FindWithTag("Player").GetComponent<CarControllerV2>().enabled = false;
 		}
 		else {
 			Close.SetActive (false);
-			gm.SetActive (false);
+			Panel.SetActive (false);
 		}
-		GameObject.FindWithTag("Player").GetComponent<CarSettings>().enabled = !gm.activeSelf;
+		GameObject.FindWithTag("Player").GetComponent<CarSettings>().enabled = !Panel.activeSelf;
 	}
 	
 	/// <summary>
@@ -37,7 +37,7 @@ public class GameMenu : MonoBehaviour {
 	/// </summary>
 	public void Show() {
 		Close.SetActive (false);
-		gm.SetActive (true);
+		Panel.SetActive (true);
 		GameObject.Find ("TextMenu").GetComponent<Text>().text = "CAR CRASHED";
 		// Turns the car off so it cannot drive behind the crash panel.
 		GameObject.FindWithTag("Player").GetComponent<CarControllerV2>().enabled = false;
